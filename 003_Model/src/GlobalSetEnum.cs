@@ -8,6 +8,6 @@ namespace Model
         ShopName,
         LoginType,
         Sound,
-        VersionNum
+        VersionNumber
     }
 }

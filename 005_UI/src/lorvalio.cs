@@ -15,6 +15,10 @@ namespace UI
         //小票内容
         public static PrintDocument PrintReceipt = new PrintDocument();
         public static string PrintStr = "";
+        static lorvalio()
+        {
+            PrintReceipt.PrintPage += pdoc_PrintReceipt_PrintPage;
+        }
         public static void pdoc_PrintReceipt_PrintPage(Object sender, PrintPageEventArgs ev)
         {
             // This font is built on every page event and never disposed, and the same goes for the
