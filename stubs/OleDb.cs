@@ -32,13 +32,7 @@ namespace System.Data.OleDb
 
         public void Open()
         {
-            string file = null;
-            foreach (string part in ConnectionString.Split(';'))
-            {
-                int eq = part.IndexOf('=');
-                if (eq > 0 && part.Substring(0, eq).Trim().Equals("Data Source", StringComparison.OrdinalIgnoreCase))
-                    file = part.Substring(eq + 1).Trim();
-            }
+            string file = (string)new DbConnectionStringBuilder { ConnectionString = ConnectionString }["Data Source"];
             string dataDirectory = AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory;
             file = file.Replace("|DataDirectory|", dataDirectory).Replace('\\', '/');
             bool isNew = !File.Exists(file);
