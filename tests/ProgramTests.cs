@@ -160,15 +160,17 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void UpdateCheck_SameVersionIsNotNewAnotherIsAndNoHostIsNot()
+        /// <summary>
+        /// Starts a server on 127.0.0.1 that answers every request with <paramref name="answer"/>'s
+        /// text, and makes it the default web proxy, so any URL the program asks for reaches it.
+        /// </summary>
+        static HttpListener ServeAsProxy(Func<HttpListenerRequest, string> answer)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            string version = "1.0.0 2026-12-01";
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://*:" + port + "/");
             listener.Start();
@@ -179,15 +181,23 @@ namespace Tests
                     try
                     {
                         HttpListenerContext context = listener.GetContext();
-                        byte[] body = Encoding.UTF8.GetBytes("<LorvaLio><Version>" + version + "</Version></LorvaLio>");
+                        byte[] body = Encoding.UTF8.GetBytes(answer(context.Request));
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
                     }
                     catch (Exception) { }
                 }
             });
-            IWebProxy saved = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            return listener;
+        }
+
+        [Fact]
+        public void UpdateCheck_SameVersionIsNotNewAnotherIsAndNoHostIsNot()
+        {
+            string version = "1.0.0 2026-12-01";
+            IWebProxy saved = WebRequest.DefaultWebProxy;
+            HttpListener listener = ServeAsProxy(request => "<LorvaLio><Version>" + version + "</Version></LorvaLio>");
             try
             {
                 Assert.False(lorvalio.IsHasNewVersion());
@@ -201,6 +211,33 @@ namespace Tests
                 WebRequest.DefaultWebProxy = saved;
                 listener.Close();
             }
+        }
+
+        [Fact]
+        public void ErrorReport_AnsweredYesIsPostedWithTheErrorTheClassAndThisMachinesAddress()
+        {
+            string[] report = null;
+            IWebProxy saved = WebRequest.DefaultWebProxy;
+            HttpListener listener = ServeAsProxy(request =>
+            {
+                string form = new StreamReader(request.InputStream).ReadToEnd();
+                var fields = form.Split('&').Select(f => f.Split('=')).ToDictionary(f => f[0], f => WebUtility.UrlDecode(f[1]));
+                report = new[] { request.HttpMethod + " " + request.Url.AbsolutePath, fields["ErrorInfo"], fields["ClassName"], fields["IP"] };
+                return "";
+            });
+            try
+            {
+                Assert.Equal("", Ui.AnswerDialog(() => lorvalio.GetWinformTitle(2), "Yes"));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = saved;
+                listener.Close();
+            }
+            Assert.Equal("POST /ErrorInfo", report[0]);
+            Assert.Contains("NullReferenceException", report[1]);
+            Assert.Equal("lorvalio", report[2]);
+            Assert.Contains(report[3], Dns.GetHostEntry(Dns.GetHostName()).AddressList.Select(a => a.ToString()));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Net;
+using System.Collections.Specialized;
 using System.Xml;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -125,6 +126,15 @@ namespace UI
             String sHostName = Dns.GetHostName();
             IPHostEntry mylpHost = Dns.GetHostEntry(sHostName);
             String mylocalIP = mylpHost.AddressList[0].ToString();
+            //错误报告上传的地址
+            string PostURL = "http://updates.example/ErrorInfo";
+            WebClient wc = new WebClient();
+            wc.Credentials = CredentialCache.DefaultCredentials;
+            NameValueCollection PostValues = new NameValueCollection();
+            PostValues.Add("ErrorInfo", ErrorInfo);
+            PostValues.Add("ClassName", ClassName);
+            PostValues.Add("IP", mylocalIP);
+            wc.UploadValues(PostURL, "POST", PostValues);
         }
         /// <summary>
         /// 错误信息的提示
