@@ -182,6 +182,7 @@ namespace Tests
                     {
                         HttpListenerContext context = listener.GetContext();
                         byte[] body = Encoding.UTF8.GetBytes(answer(context.Request));
+                        context.Response.ContentLength64 = body.Length;
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
                     }
@@ -193,7 +194,7 @@ namespace Tests
         }
 
         [Fact]
-        public void UpdateCheck_SameVersionIsNotNewAnotherIsAndNoHostIsNot()
+        public void UpdateCheck_SameVersionIsNotNewAnotherIsOnEveryAskAndNoHostIsNot()
         {
             string version = "1.0.0 2026-12-01";
             IWebProxy saved = WebRequest.DefaultWebProxy;
@@ -202,6 +203,7 @@ namespace Tests
             {
                 Assert.False(lorvalio.IsHasNewVersion());
                 version = "1.1.0 2026-12-14";
+                Assert.True(lorvalio.IsHasNewVersion());
                 Assert.True(lorvalio.IsHasNewVersion());
                 listener.Stop();
                 Assert.False(lorvalio.IsHasNewVersion());
