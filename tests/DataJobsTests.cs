@@ -160,7 +160,7 @@ namespace Tests
             Assert.Equal("2050123172359", bll.DecodeTime("******", false));
             Assert.Equal("2026120110800", bll.DecodeTime("202612**0800", true));
 
-            bll.Add(new Model.Meal { MealName = "冬季", MealRule = "202612*****,202612*****,2/30,10:2027*****,2027*****,3/30,15", CreateTime = Monday });
+            bll.Add(new Model.Meal { MealName = "冬季", MealRule = "202612*****,202612*****,2/30,10:2027*****,2027*****,3/30,15:202602*****,202602*****,1/30,10", CreateTime = Monday });
             int id = Convert.ToInt32(bll.GetTable("", null).Rows[0]["MealID"]);
 
             Assert.Equal("2/30", bll.GetNowIntervalOrUnit(id, false, Monday));
@@ -172,6 +172,8 @@ namespace Tests
             Assert.Equal("30", bll.GetNowIntervalOrUnit(id, true, Monday, Monday.AddMinutes(25)));
             Assert.Equal("20", bll.GetNowIntervalOrUnit(id, true, Monday, Monday.AddMinutes(20)));
             Assert.Equal("10", bll.GetNowIntervalOrUnit(id, true, new DateTime(2026, 12, 31, 23, 50, 0), new DateTime(2027, 1, 1, 0, 30, 0)));
+            // A '*' end day in a month of fewer than 31 days ends the rule on the month's last day.
+            Assert.Equal("10", bll.GetNowIntervalOrUnit(id, true, new DateTime(2026, 2, 28, 23, 50, 0), new DateTime(2026, 3, 1, 0, 30, 0)));
             Assert.Equal("2/30", bll.GetNowIntervalOrUnit(id, false, Monday, Monday.AddMinutes(25)));
         }
 

@@ -196,8 +196,9 @@ namespace BLL
                             {
                                 // When the last time lies past the rule's end, the time is cut off
                                 // at the rule's end. The weekday digit at index 8 is skipped when
-                                // the date is rebuilt.
-                                dtEachEndTime = new DateTime(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)), Convert.ToInt32(EachEndTime.Substring(6, 2)), Convert.ToInt32(EachEndTime.Substring(9,2)), Convert.ToInt32(EachEndTime.Substring(11,2)), Convert.ToInt32(0));
+                                // the date is rebuilt, and a day past the month's end (a '*' end
+                                // day decodes to 31) becomes the month's last day.
+                                dtEachEndTime = new DateTime(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)), Math.Min(Convert.ToInt32(EachEndTime.Substring(6, 2)), DateTime.DaysInMonth(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)))), Convert.ToInt32(EachEndTime.Substring(9,2)), Convert.ToInt32(EachEndTime.Substring(11,2)), Convert.ToInt32(0));
                                 
                                 if (MethodTools.GetTimeCha(dtEachEndTime, dtStart) % Convert.ToInt32(Rules[3]) > 0)
                                 {
