@@ -316,9 +316,11 @@ namespace Tests
         }
 
         [Fact]
-        public void FailedStatement_ThrowsOleDbException()
+        public void FailedStatement_ThrowsOleDbExceptionAndAScalarOfNoRowOrNullIsZero()
         {
             Assert.Throws<OleDbException>(() => new BLL.Role().GetTable("NoSuchColumn = 1", null));
+            Assert.Equal(0, DbHelperAccess.ExecuteScalar("Select RoleID From [Role] Where RoleName = @RoleName", CommandType.Text, new OleDbParameter("@RoleName", "店长")));
+            Assert.Equal(0, DbHelperAccess.ExecuteScalar("Select Sum(RoleID) From [Role]", CommandType.Text));
         }
     }
 }

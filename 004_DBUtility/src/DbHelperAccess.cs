@@ -49,7 +49,7 @@ namespace DBUtility
         /// 执行一条计算查询结果语句，返回查询结果（int）。
         /// </summary>
         /// <param name="strsql">计算查询结果语句</param>
-        /// <returns>查询结果（int）。</returns>
+        /// <returns>查询结果（int），无结果或为空时为0。</returns>
         public static int ExecuteScalar(string strsql,CommandType cmdtype,params OleDbParameter[] parameters)
         {
             using (OleDbConnection conn = new OleDbConnection())
@@ -59,7 +59,8 @@ namespace DBUtility
                     PrepareCommand(conn, cmd, cmdtype, strsql, parameters);
                     try
                     {
-                        return (int)cmd.ExecuteScalar();
+                        object result = cmd.ExecuteScalar();
+                        return Convert.IsDBNull(result) ? 0 : Convert.ToInt32(result);
                     }
                     catch (OleDbException ex)
                     {

@@ -3,6 +3,7 @@
 *************************************************/
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Web.Security;
 using System.Text;
@@ -146,9 +147,9 @@ namespace DBUtility
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
             XmlNode xnlist = xDoc.SelectSingleNode("LorvaLio");
-            // 在XML中指定删除一个节点
+            // 在XML中指定删除一个节点（先取出全部匹配节点，再逐个删除）
             XmlNodeList xn = xnlist.SelectNodes(NodeName);
-            foreach (XmlNode x in xn)
+            foreach (XmlNode x in xn.Cast<XmlNode>().ToList())
             {
                 // 如该元素节点值与指定的节点值相等则从XML文件中删除
                 if (x.InnerText == NodeText)
@@ -167,10 +168,10 @@ namespace DBUtility
         /// 对字符串进行分割，获取左侧的值
         /// </summary>
         /// <param name="StrText">需要进行分割的原字符串</param>
-        /// <returns>返回分割后位于左侧的字符串</returns>
+        /// <returns>返回分割后位于左侧的字符串，无空格时返回原字符串</returns>
         public static string GetSpaceLeft(string StrText)
         {
-            return StrText.Substring(0, StrText.IndexOf(" "));
+            return StrText.Split(' ')[0];
         }
 
         /// <summary>
@@ -218,17 +219,20 @@ namespace DBUtility
         {
             byte[] Key = Encoding.ASCII.GetBytes("CHANGEME");
             byte[] IV = Encoding.ASCII.GetBytes("CHANGEME");
-            DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
-            int KeySize = DES.KeySize;
-            MemoryStream MStream = new MemoryStream();
-            CryptoStream CStream = new CryptoStream(MStream, DES.CreateEncryptor(Key, IV), CryptoStreamMode.Write);
-            StreamWriter SWriter = new StreamWriter(CStream);
-            SWriter.Write(data);
-            SWriter.Flush();
-            CStream.FlushFinalBlock();
-            SWriter.Flush();
-            string s = Convert.ToBase64String(MStream.GetBuffer(), 0, (int)MStream.Length);
-            return s;
+            using (DESCryptoServiceProvider DES = new DESCryptoServiceProvider())
+            using (ICryptoTransform Encryptor = DES.CreateEncryptor(Key, IV))
+            using (MemoryStream MStream = new MemoryStream())
+            using (CryptoStream CStream = new CryptoStream(MStream, Encryptor, CryptoStreamMode.Write))
+            using (StreamWriter SWriter = new StreamWriter(CStream))
+            {
+                int KeySize = DES.KeySize;
+                SWriter.Write(data);
+                SWriter.Flush();
+                CStream.FlushFinalBlock();
+                SWriter.Flush();
+                string s = Convert.ToBase64String(MStream.GetBuffer(), 0, (int)MStream.Length);
+                return s;
+            }
         }
 
         /// <summary>
@@ -251,11 +255,14 @@ namespace DBUtility
             {
                 return null;
             }
-            DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
-            MemoryStream MStream = new MemoryStream(Buffer);
-            CryptoStream CStream = new CryptoStream(MStream, DES.CreateDecryptor(Key, IV), CryptoStreamMode.Read);
-            StreamReader SReader = new StreamReader(CStream);
-            return SReader.ReadToEnd();
+            using (DESCryptoServiceProvider DES = new DESCryptoServiceProvider())
+            using (ICryptoTransform Decryptor = DES.CreateDecryptor(Key, IV))
+            using (MemoryStream MStream = new MemoryStream(Buffer))
+            using (CryptoStream CStream = new CryptoStream(MStream, Decryptor, CryptoStreamMode.Read))
+            using (StreamReader SReader = new StreamReader(CStream))
+            {
+                return SReader.ReadToEnd();
+            }
         }
 
         #endregion
