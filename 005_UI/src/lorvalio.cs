@@ -22,11 +22,12 @@ namespace UI
         }
         public static void pdoc_PrintReceipt_PrintPage(Object sender, PrintPageEventArgs ev)
         {
-            // This font is built on every page event and never disposed, and the same goes for the
-            // brush below.
+            // The font, the brush and the string format are built on every page event and disposed
+            // at its end.
             System.Drawing.Font fnt = new Font("宋体", 8.75f);
             //等线打印要用SolidBrush
             SolidBrush brush1 = new SolidBrush(Color.Black);
+            StringFormat format = new StringFormat();
             //打印开始X坐标
             float x = 0.0F;
             //打印开始Y坐标
@@ -48,9 +49,12 @@ namespace UI
                 // third line sits near 26; everything goes on one page, and lines past the bottom
                 // margin are cut off.
                 ev.Graphics.DrawString(printString,
-                    fnt, brush1, x, y + (count++) * fnt.GetHeight(ev.Graphics), new StringFormat());
+                    fnt, brush1, x, y + (count++) * fnt.GetHeight(ev.Graphics), format);
             }
             count = 0;
+            fnt.Dispose();
+            brush1.Dispose();
+            format.Dispose();
         }
         /// <summary>
         /// 窗体风格的加载
@@ -164,17 +168,18 @@ namespace UI
         public static bool IsHasNewVersion()
         {
             BLL.GlobalSet gs = new BLL.GlobalSet();
+            WebClient wc = new WebClient();
+            Stream studioXmlStream = null;
             try
             {
                 string CurrentVersion = gs.GetValueByName(GlobalSetEnum.VersionNumber.ToString());
                 //远程XML存放的位置
                 string XmlURL = "http://updates.example/Upgrade.xml";
                 //获取返回流
-                WebClient wc = new WebClient();
                 // The request sends the logged-on Windows user's credentials, so an authenticated
                 // update host can accept it.
                 wc.Credentials = CredentialCache.DefaultCredentials;
-                Stream studioXmlStream = wc.OpenRead(XmlURL);
+                studioXmlStream = wc.OpenRead(XmlURL);
 
                 //获取XML内容
                 XmlDocument studioXml = new XmlDocument();
@@ -205,6 +210,8 @@ namespace UI
             finally
             {
                 gs = null;
+                if (studioXmlStream != null) studioXmlStream.Close();
+                wc.Dispose();
             }
         }
     }
