@@ -187,7 +187,6 @@ namespace UI
                 // fetched.
                 studioXml.XmlResolver = null;
                 studioXml.Load(studioXmlStream);
-                studioXmlStream.Close();
                 XmlNode node = studioXml.SelectSingleNode("LorvaLio").SelectSingleNode("Version");
                 string RemoteVersion = MethodTools.GetSpaceLeft(node.InnerText).Trim();
                 // Plain string equality: any difference at all, a lower remote number included, is
