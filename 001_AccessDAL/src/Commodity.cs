@@ -111,15 +111,7 @@ namespace AccessDAL
         /// </summary>
         public int DelQuantity(int CommodityID, int CommodityQuantity)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("Update [Commodity] ");
-            strSql.Append("Set CommodityQuantity = CommodityQuantity - @CommodityQuantity ");
-            strSql.Append("Where CommodityID = @CommodityID");
-            OleDbParameter[] parameters = {
-                    new OleDbParameter("@CommodityQuantity", CommodityQuantity),
-                    new OleDbParameter("@CommodityID", CommodityID)};
-
-            return DbHelperAccess.ExecuteNonQuery(strSql.ToString(), CommandType.Text, parameters);
+            return AddQuantity(CommodityID, -CommodityQuantity);
         }
         /// <summary>
         /// 更新一条数据
