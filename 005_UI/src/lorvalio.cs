@@ -132,13 +132,15 @@ namespace UI
             String mylocalIP = mylpHost.AddressList[0].ToString();
             //错误报告上传的地址
             string PostURL = "http://updates.example/ErrorInfo";
-            WebClient wc = new WebClient();
-            wc.Credentials = CredentialCache.DefaultCredentials;
-            NameValueCollection PostValues = new NameValueCollection();
-            PostValues.Add("ErrorInfo", ErrorInfo);
-            PostValues.Add("ClassName", ClassName);
-            PostValues.Add("IP", mylocalIP);
-            wc.UploadValues(PostURL, "POST", PostValues);
+            using (WebClient wc = new WebClient())
+            {
+                wc.Credentials = CredentialCache.DefaultCredentials;
+                NameValueCollection PostValues = new NameValueCollection();
+                PostValues.Add("ErrorInfo", ErrorInfo);
+                PostValues.Add("ClassName", ClassName);
+                PostValues.Add("IP", mylocalIP);
+                wc.UploadValues(PostURL, "POST", PostValues);
+            }
         }
         /// <summary>
         /// 错误信息的提示
