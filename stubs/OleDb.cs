@@ -6,7 +6,6 @@
  *   DataDirectory, else the program's folder. A missing file is made from the schema script of
  *   the same name with the ending .sql. The password is not checked;
  * - parameters bind in order, to the @names in order of first appearance, as OLE DB does;
- * - Count(*) and other whole numbers come back from ExecuteScalar as Int32;
  * - '+' beside a text literal joins texts, as Jet's '+' does; elsewhere it adds.
 *************************************************/
 using System;
@@ -119,11 +118,7 @@ namespace System.Data.OleDb
         {
             try
             {
-                using (SqliteCommand cmd = ToSqlite())
-                {
-                    object result = cmd.ExecuteScalar();
-                    return result is long ? (object)Convert.ToInt32(result) : result;
-                }
+                using (SqliteCommand cmd = ToSqlite()) return cmd.ExecuteScalar();
             }
             catch (SqliteException ex)
             {
