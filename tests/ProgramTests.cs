@@ -186,6 +186,8 @@ namespace Tests
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
                     }
+                    // Mono's HttpListener stays IsListening after Close, and GetContext then throws this.
+                    catch (ObjectDisposedException) { return; }
                     catch (Exception) { }
                 }
             });
