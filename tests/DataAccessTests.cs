@@ -6,8 +6,6 @@ namespace Tests
 {
     public class DataAccessTests : FreshDatabase
     {
-        static readonly DateTime Monday = new DateTime(2026, 12, 14, 9, 30, 0);
-
         [Fact]
         public void Goods_AddCheckRestockSellEditRepriceDeleteGetAndList()
         {

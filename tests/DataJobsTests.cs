@@ -10,8 +10,6 @@ namespace Tests
 {
     public class DataJobsTests : FreshDatabase
     {
-        static readonly DateTime Monday = new DateTime(2026, 12, 14, 9, 30, 0);
-
         static int AddDevice(string name)
         {
             BLL.Device bll = new BLL.Device();

@@ -14,6 +14,8 @@ namespace Tests
     /// </summary>
     public abstract class FreshDatabase
     {
+        protected static readonly DateTime Monday = new DateTime(2026, 12, 14, 9, 30, 0);
+
         protected FreshDatabase()
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "lorvalio.dat"));

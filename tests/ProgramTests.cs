@@ -20,8 +20,6 @@ namespace Tests
 {
     public class ProgramTests : FreshDatabase
     {
-        static readonly DateTime Monday = new DateTime(2026, 12, 14, 9, 30, 0);
-
         static wf_MainForm ShowMainWindow()
         {
             BLL.Device.IAllBackDeviceStatus.Clear();
