@@ -57,7 +57,7 @@ namespace AccessDAL
 			strSql.Append("Delete From [CommoditySales] ");
 			strSql.Append("Where CSalesID = @CSalesID");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@CommodityID", CSalesID)};
+					new OleDbParameter("@CSalesID", CSalesID)};
 
 			return DbHelperAccess.ExecuteNonQuery(strSql.ToString(),CommandType.Text, parameters);
 		}
@@ -100,12 +100,12 @@ namespace AccessDAL
 
 				if(!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["IsAlreadyPaid"].ToString()))
 				{
-					model.IsAlreadyPaid=(ds.Tables[0].Rows[0]["IsAlreadyPaid"].ToString().Trim()=="True"?true:false);
+					model.IsAlreadyPaid=ds.Tables[0].Rows[0]["IsAlreadyPaid"].ToString().Trim()=="True";
 				}
 
 				if(!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["IsRefund"].ToString()))
 				{
-					model.IsRefund=(ds.Tables[0].Rows[0]["IsRefund"].ToString().Trim()=="True"?true:false);
+					model.IsRefund=ds.Tables[0].Rows[0]["IsRefund"].ToString().Trim()=="True";
 				}
 
 				if(!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["CreateTime"].ToString()))

@@ -171,7 +171,7 @@ namespace AccessDAL
 
 				if(!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["IsOverdraw"].ToString()))
 				{
-					model.IsOverdraw=(ds.Tables[0].Rows[0]["IsOverdraw"].ToString().Trim()=="True"?true:false);
+					model.IsOverdraw=ds.Tables[0].Rows[0]["IsOverdraw"].ToString().Trim()=="True";
 				}
 
 				if(!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["MemberID"].ToString()))
@@ -272,7 +272,7 @@ namespace AccessDAL
 
                 if (!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["IsOverdraw"].ToString()))
                 {
-                    model.IsOverdraw = (ds.Tables[0].Rows[0]["IsOverdraw"].ToString().Trim() == "True" ? true : false);
+                    model.IsOverdraw = ds.Tables[0].Rows[0]["IsOverdraw"].ToString().Trim() == "True";
                 }
 
                 if (!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["MemberID"].ToString()))

@@ -85,7 +85,7 @@ namespace AccessDAL
         {
             StringBuilder sql = new StringBuilder();
             sql.Append("Select * From [Role] ");
-            sql.Append("Where RoleID = " + RoleID + "");
+            sql.Append("Where RoleID = " + RoleID);
             DataTable dt = DbHelperAccess.SelectTable(sql.ToString(), CommandType.Text).Tables[0];
 
             Model.Role model = new Model.Role();

@@ -63,7 +63,7 @@ namespace AccessDAL
         {
             StringBuilder sql = new StringBuilder();
             sql.Append("Select * From [Tool] ");
-            sql.Append("Where ToolID = " + ToolID + "");
+            sql.Append("Where ToolID = " + ToolID);
             DataTable dt = DbHelperAccess.SelectTable(sql.ToString(), CommandType.Text).Tables[0];
 
             Model.Tool model = new Model.Tool();

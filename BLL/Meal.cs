@@ -134,9 +134,9 @@ namespace BLL
                     { 
                        //找单价
                         if(IsInterval)
-                            return Rules[3].ToString();
+                            return Rules[3];
                         else
-                            return Rules[2].ToString();
+                            return Rules[2];
                     }
                 }
             }
@@ -185,11 +185,11 @@ namespace BLL
                             {
                                 if (MethodTools.GetTimeCha(dtLast, dtStart) % Convert.ToInt32(Rules[3]) > 0)
                                 {
-                                    return (Convert.ToInt32(MethodTools.GetTimeCha(dtLast, dtStart) / Convert.ToInt32(Rules[3]))*Convert.ToInt32(Rules[3]) + Convert.ToInt32(Rules[3])).ToString();
+                                    return (MethodTools.GetTimeCha(dtLast, dtStart) / Convert.ToInt32(Rules[3])*Convert.ToInt32(Rules[3]) + Convert.ToInt32(Rules[3])).ToString();
                                 }
                                 else
                                 { 
-                                    return Convert.ToInt32(MethodTools.GetTimeCha(dtLast, dtStart)).ToString();
+                                    return MethodTools.GetTimeCha(dtLast, dtStart).ToString();
                                 }
                             }
                             else//最后时间在反编码时段外
@@ -198,20 +198,20 @@ namespace BLL
                                 // at the rule's end. The weekday digit at index 8 is skipped when
                                 // the date is rebuilt, and a day past the month's end (a '*' end
                                 // day decodes to 31) becomes the month's last day.
-                                dtEachEndTime = new DateTime(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)), Math.Min(Convert.ToInt32(EachEndTime.Substring(6, 2)), DateTime.DaysInMonth(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)))), Convert.ToInt32(EachEndTime.Substring(9,2)), Convert.ToInt32(EachEndTime.Substring(11,2)), Convert.ToInt32(0));
+                                dtEachEndTime = new DateTime(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)), Math.Min(Convert.ToInt32(EachEndTime.Substring(6, 2)), DateTime.DaysInMonth(Convert.ToInt32(EachEndTime.Substring(0, 4)), Convert.ToInt32(EachEndTime.Substring(4, 2)))), Convert.ToInt32(EachEndTime.Substring(9,2)), Convert.ToInt32(EachEndTime.Substring(11,2)), 0);
                                 
                                 if (MethodTools.GetTimeCha(dtEachEndTime, dtStart) % Convert.ToInt32(Rules[3]) > 0)
                                 {
-                                    return (Convert.ToInt32(MethodTools.GetTimeCha(dtEachEndTime, dtStart) / Convert.ToInt32(Rules[3])) * Convert.ToInt32(Rules[3]) + Convert.ToInt32(Rules[3])).ToString();
+                                    return (MethodTools.GetTimeCha(dtEachEndTime, dtStart) / Convert.ToInt32(Rules[3]) * Convert.ToInt32(Rules[3]) + Convert.ToInt32(Rules[3])).ToString();
                                 }
                                 else
                                 {
-                                    return Convert.ToInt32(MethodTools.GetTimeCha(dtEachEndTime, dtStart)).ToString();
+                                    return MethodTools.GetTimeCha(dtEachEndTime, dtStart).ToString();
                                 }
                             }
                         }
                         else
-                            return Rules[2].ToString();
+                            return Rules[2];
                     }
                 }
             }
