@@ -86,7 +86,7 @@ namespace BLL
             return Dal.GetTable(strWhere, filedOrder);
         }
 
-        public DataTable GetTable_IncludeRoleName(string strWhere, string filedOrder)
+        public DataTable GetTable_IncludeDeviceTypeName(string strWhere, string filedOrder)
         {
 
             return Dal.GetTable_IncludeDeviceTypeName(strWhere, filedOrder);

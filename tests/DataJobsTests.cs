@@ -77,7 +77,7 @@ namespace Tests
                 new object[] { read.DeviceDesc, read.DeviceStatus, read.IsOverdraw, read.MemberID, read.MealID, read.StartTime, read.EndTime, read.TimeSlots, read.ConsumedTime, read.PrepaidMoney, read.ConsumedMoney, read.CountDown });
 
             Assert.Equal(2, bll.GetTable("", "DeviceID").Rows.Count);
-            DataTable withType = bll.GetTable_IncludeRoleName("[Device].DeviceID = " + id, null);
+            DataTable withType = bll.GetTable_IncludeDeviceTypeName("[Device].DeviceID = " + id, null);
             Assert.Equal("台球桌", withType.Rows[0]["DeviceTypeName"]);
 
             Assert.Equal(1, bll.Del(id));
