@@ -65,8 +65,7 @@ namespace DBUtility
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
-            XmlNode xnlist = xDoc.SelectSingleNode("LorvaLio").SelectSingleNode(NodeName);
-            return xnlist;
+            return xDoc.SelectSingleNode("LorvaLio").SelectSingleNode(NodeName);
         }
 
         /// <summary>
@@ -79,8 +78,7 @@ namespace DBUtility
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
-            XmlNodeList xnlist = xDoc.SelectSingleNode("LorvaLio").SelectNodes(NodeName);            
-            return xnlist;
+            return xDoc.SelectSingleNode("LorvaLio").SelectNodes(NodeName);
         }
 
         /// <summary>
@@ -93,10 +91,10 @@ namespace DBUtility
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
-            XmlNode xnlist = xDoc.SelectSingleNode("LorvaLio");
+            XmlNode xnroot = xDoc.SelectSingleNode("LorvaLio");
             XmlElement xe = xDoc.CreateElement(NodeName);
             xe.InnerText = NodeText;
-            xnlist.AppendChild(xe);
+            xnroot.AppendChild(xe);
             xDoc.Save(Application.StartupPath + "\\Configuration\\" + FileName);
         }
 
@@ -111,13 +109,13 @@ namespace DBUtility
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
-            XmlNode xnlist = xDoc.SelectSingleNode("LorvaLio");
+            XmlNode xnroot = xDoc.SelectSingleNode("LorvaLio");
             XmlElement xe = xDoc.CreateElement(NodeName);
             xe.InnerText = NodeText;
-            if (NodeIndex == xnlist.SelectNodes(NodeName).Count)
-                xnlist.InsertAfter(xe, xnlist.SelectNodes(NodeName).Item(NodeIndex - 1));
+            if (NodeIndex == xnroot.SelectNodes(NodeName).Count)
+                xnroot.InsertAfter(xe, xnroot.SelectNodes(NodeName).Item(NodeIndex - 1));
             else
-                xnlist.InsertBefore(xe, xnlist.SelectNodes(NodeName).Item(NodeIndex));
+                xnroot.InsertBefore(xe, xnroot.SelectNodes(NodeName).Item(NodeIndex));
             xDoc.Save(Application.StartupPath + "\\Configuration\\" + FileName);
         }
 
@@ -130,9 +128,9 @@ namespace DBUtility
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
-            XmlNode xnlist = xDoc.SelectSingleNode("LorvaLio");
-            XmlNode xn = xnlist.SelectSingleNode(NodeName);
-            xnlist.RemoveChild(xn);
+            XmlNode xnroot = xDoc.SelectSingleNode("LorvaLio");
+            XmlNode xn = xnroot.SelectSingleNode(NodeName);
+            xnroot.RemoveChild(xn);
             xDoc.Save(Application.StartupPath + "\\Configuration\\" + FileName);
         }
 
@@ -146,15 +144,15 @@ namespace DBUtility
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(Application.StartupPath + "\\Configuration\\" + FileName);
-            XmlNode xnlist = xDoc.SelectSingleNode("LorvaLio");
+            XmlNode xnroot = xDoc.SelectSingleNode("LorvaLio");
             // 在XML中指定删除一个节点（先取出全部匹配节点，再逐个删除）
-            XmlNodeList xn = xnlist.SelectNodes(NodeName);
+            XmlNodeList xn = xnroot.SelectNodes(NodeName);
             foreach (XmlNode x in xn.Cast<XmlNode>().ToList())
             {
                 // 如该元素节点值与指定的节点值相等则从XML文件中删除
                 if (x.InnerText == NodeText)
                 {
-                    xnlist.RemoveChild(x);
+                    xnroot.RemoveChild(x);
                 }
             }
             xDoc.Save(Application.StartupPath + "\\Configuration\\" + FileName);
@@ -225,13 +223,11 @@ namespace DBUtility
             using (CryptoStream CStream = new CryptoStream(MStream, Encryptor, CryptoStreamMode.Write))
             using (StreamWriter SWriter = new StreamWriter(CStream))
             {
-                int KeySize = DES.KeySize;
                 SWriter.Write(data);
                 SWriter.Flush();
                 CStream.FlushFinalBlock();
                 SWriter.Flush();
-                string s = Convert.ToBase64String(MStream.GetBuffer(), 0, (int)MStream.Length);
-                return s;
+                return Convert.ToBase64String(MStream.GetBuffer(), 0, (int)MStream.Length);
             }
         }
 
