@@ -24,7 +24,7 @@ namespace UI
         {
             // The font, the brush and the string format are built on every page event and disposed
             // at its end.
-            System.Drawing.Font fnt = new Font("宋体", 8.75f);
+            Font fnt = new Font("宋体", 8.75f);
             //等线打印要用SolidBrush
             SolidBrush brush1 = new SolidBrush(Color.Black);
             StringFormat format = new StringFormat();
@@ -37,21 +37,16 @@ namespace UI
             // printed line, and a "\r" from "\r\n" stays at the end of its line.
             string print = PrintStr.Replace("\n", "#");
             
-            string[] printArry;
-            int count;
-            string  printString;
-            printArry = print.Split('#');
-            count = 0;
-            foreach (string printString1 in printArry)
+            string[] printArray = print.Split('#');
+            int count = 0;
+            foreach (string printString in printArray)
             {
-                printString = printString1;
                 // Line n is drawn at y = n * font height, so with a height of about 13 units the
                 // third line sits near 26; everything goes on one page, and lines past the bottom
                 // margin are cut off.
                 ev.Graphics.DrawString(printString,
                     fnt, brush1, x, y + (count++) * fnt.GetHeight(ev.Graphics), format);
             }
-            count = 0;
             fnt.Dispose();
             brush1.Dispose();
             format.Dispose();
@@ -128,8 +123,8 @@ namespace UI
         public static void ErrorInfoUpload(string ErrorInfo,  string ClassName)
         {
             String sHostName = Dns.GetHostName();
-            IPHostEntry mylpHost = Dns.GetHostEntry(sHostName);
-            String mylocalIP = mylpHost.AddressList[0].ToString();
+            IPHostEntry myIPHost = Dns.GetHostEntry(sHostName);
+            String mylocalIP = myIPHost.AddressList[0].ToString();
             //错误报告上传的地址
             string PostURL = "http://updates.example/ErrorInfo";
             using (WebClient wc = new WebClient())
